@@ -41,8 +41,8 @@ public static class Program
     {
         var w = line.Split(' ');
         Vector3 At(int i) => new Vector3(float.Parse(w[i]), float.Parse(w[i + 1]), 0);
-        Input.mouseDown = w[0] == "click";
-        if (Input.mouseDown) Input.mousePosition = At(1);
+        Input.mouseDown = w[0] == "click" || line.StartsWith("touch began"); // as on a device, a touch also clicks
+        if (Input.mouseDown) Input.mousePosition = At(w[0] == "click" ? 1 : 2);
         Input.touches = w[0] != "touch" ? [] :
             [new Touch { phase = Enum.Parse<TouchPhase>(w[1], true), position = At(2), fingerId = w.Length > 4 ? int.Parse(w[4]) : 0 }];
         if (w[0] == "sink") Floater.transform.position.y = float.Parse(w[1]);

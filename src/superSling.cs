@@ -23,8 +23,7 @@ public class superSling : MonoBehaviour {
         {
             CFinger(0);
         }
-
-        if (Input.GetMouseButtonDown(0))
+        else if (Input.GetMouseButtonDown(0))
         {
             Ray ray = Cam.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
@@ -59,9 +58,9 @@ public class superSling : MonoBehaviour {
             RaycastHit hit;
             LayerMask PlayerMask = ((1) << 9);
             Physics.Raycast(ray, out hit, 10f, PlayerMask);
-            // If the finger leaves layer 9, no phase is handled, so an Ended there leaves the
-            // strings aiming and the ball unfired.
-            if (hit.collider)
+            // Off layer 9, only an Ended is handled: it fires from the held point.
+            if (!hit.collider) hit.point = line1.Ammo;
+            if (hit.collider || curTouch.phase == TouchPhase.Ended && line1.Aiming)
             {
                 if (curTouch.phase == TouchPhase.Began)
                 {

@@ -33,7 +33,7 @@ public class JobTests
     {
         Program.Play("touch began 0 0");
         Assert.Equal("(-0.5, 1, 3) (0, 0, 4) (0.5, 1, 3) (0, 0, 4)", Line(Program.Line1) + " " + Line(Program.Line2));
-        Program.Play("touch ended 0 0");
+        Program.Play("touch ended 500 0");
         Assert.Equal("(0, 0, 0) (0, 0, 0)", Line(Program.Line1));
     }
 
