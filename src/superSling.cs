@@ -33,7 +33,7 @@ public class superSling : MonoBehaviour {
             Physics.Raycast(ray, out hit, 10f, PlayerMask);
             if (hit.collider)
             {
-                currBall = Instantiate(ballFab, hit.point, Quaternion.identity) as GameObject;
+                currBall = Instantiate(ballFab, hit.point, Quaternion.identity);
                 if (currBall != null)
                 {
                     currBall.transform.position = hit.point;
@@ -70,7 +70,7 @@ public class superSling : MonoBehaviour {
                     line2.Ammo = hit.point;
                     // A new ball is spawned on every Began hit; currBall then refers only to the
                     // newest.
-                    currBall = Instantiate(ballFab, hit.point, Quaternion.identity) as GameObject;
+                    currBall = Instantiate(ballFab, hit.point, Quaternion.identity);
                 }
 
                 if (curTouch.phase == TouchPhase.Moved || curTouch.phase == TouchPhase.Stationary)
