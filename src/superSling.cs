@@ -29,7 +29,7 @@ public class superSling : MonoBehaviour {
             RaycastHit hit;
             // Only layer 9 is hit, within 10 units; anything else leaves hit.collider null and
             // nothing fires.
-            LayerMask PlayerMask = ((1) << 9);
+            LayerMask PlayerMask = 1 << 9;
             Physics.Raycast(ray, out hit, 10f, PlayerMask);
             if (hit.collider)
             {
@@ -56,7 +56,7 @@ public class superSling : MonoBehaviour {
         {
             Ray ray = Cam.ScreenPointToRay(curTouch.position);
             RaycastHit hit;
-            LayerMask PlayerMask = ((1) << 9);
+            LayerMask PlayerMask = 1 << 9;
             Physics.Raycast(ray, out hit, 10f, PlayerMask);
             // Off layer 9, only an Ended is handled: it fires from the held point.
             if (!hit.collider) hit.point = line1.Ammo;
