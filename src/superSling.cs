@@ -9,14 +9,14 @@ public class superSling : MonoBehaviour {
     public GameObject ballFab;
     GameObject currBall;
 
-    Vector3 firstFin;
+    Vector3 aimPoint;
 
     void Start(){
         Cam = GetComponent<Camera>();
-        firstFin = sling.transform.position;
+        aimPoint = sling.transform.position;
         // Aim point sits 0.02 above the sling so LookAt never faces from the sling point onto
         // itself.
-        firstFin.y += 0.02f;
+        aimPoint.y += 0.02f;
     }
     void Update () {
         if (Input.touchCount > 0)
@@ -37,10 +37,10 @@ public class superSling : MonoBehaviour {
                 if (currBall != null)
                 {
                     currBall.transform.position = hit.point;
-                    currBall.transform.LookAt(firstFin);
-                    // Force grows with pull length: a point 0.5 units from firstFin gets 5000
+                    currBall.transform.LookAt(aimPoint);
+                    // Force grows with pull length: a point 0.5 units from aimPoint gets 5000
                     // along the ball's forward axis.
-                    currBall.GetComponent<Rigidbody>().AddForce(currBall.transform.forward * 10000f * Vector3.Distance(firstFin, hit.point));
+                    currBall.GetComponent<Rigidbody>().AddForce(currBall.transform.forward * 10000f * Vector3.Distance(aimPoint, hit.point));
                 }
             }
         }
@@ -94,8 +94,8 @@ public class superSling : MonoBehaviour {
                         currBall.transform.position = hit.point;
                         // Faces the ball toward the sling before pushing, so it flies back through
                         // the sling.
-                        currBall.transform.LookAt(firstFin);
-                        currBall.GetComponent<Rigidbody>().AddForce(currBall.transform.forward * 10000f * Vector3.Distance(firstFin, hit.point));
+                        currBall.transform.LookAt(aimPoint);
+                        currBall.GetComponent<Rigidbody>().AddForce(currBall.transform.forward * 10000f * Vector3.Distance(aimPoint, hit.point));
                     }
                 }
            }
